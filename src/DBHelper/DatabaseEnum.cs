@@ -204,6 +204,11 @@ namespace DatabaseClient.DBHelper
         /// </summary>
         [EnumDescription("Memory")]
         Memory = 3,
+        /// <summary>
+        /// 不写ENGINE子句，使用服务器的默认引擎
+        /// </summary>
+        [EnumDescription("Default")]
+        Default = 4
     }
 
     /// <summary>

@@ -128,6 +128,22 @@ namespace DatabaseClient.DBHelper
 
 
     /// <summary>
+    /// 枚举成员的描述文本，由EnumHelper.GetDescription读取
+    /// </summary>
+    internal class EnumDescriptionAttribute : Attribute
+    {
+        /// <summary>
+        /// 描述文本
+        /// </summary>
+        public string Description;
+
+        public EnumDescriptionAttribute(string description)
+        {
+            Description = description;
+        }
+    }
+
+    /// <summary>
     /// 枚举类型描述器件。如果没有描述，就直接调用枚举值的名称
     /// <example>
     ///     public enum CountType_Enum
