@@ -95,9 +95,11 @@ namespace DatabaseClient.Tests
 
             commit.start();
 
+            string failData = logPath + "InsertFailData\\";
+            WaitFor(() => Directory.Exists(failData) && Directory.GetFiles(failData).Length > 0);
             WaitFor(() => WriteLog().Contains("插入失败   Count[2]"));
             Assert.Empty(Values());
-            string[] files = Directory.GetFiles(logPath + "InsertFailData\\");
+            string[] files = Directory.GetFiles(failData);
             Assert.Single(files);
             Assert.Equal("START TRANSACTION;Insert into `dbc_async`.`t` (`Col1`,`Col2`) Values('中文','a');Insert into `t` (`Col1`) Values('b');COMMIT;",
                 Read(files[0]));
