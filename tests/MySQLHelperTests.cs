@@ -18,14 +18,6 @@ namespace DatabaseClient.Tests
             return rows.Count == 0 ? null : rows[0];
         }
 
-        private static TableFieldInfo Field(string name, DBDataType type)
-        {
-            TableFieldInfo field = new TableFieldInfo();
-            field.FieldName = name;
-            field.DbDataType = type;
-            return field;
-        }
-
         private static NewTableInfo Table(string name, params TableFieldInfo[] fields)
         {
             NewTableInfo table = new NewTableInfo();

@@ -23,9 +23,7 @@ namespace DatabaseClient.Tests
             table.TableName = "t";
             foreach (string name in new[] { "Col1", "Col2" })
             {
-                TableFieldInfo field = new TableFieldInfo();
-                field.FieldName = name;
-                field.DbDataType = DBDataType.VARCHAR;
+                TableFieldInfo field = Field(name, DBDataType.VARCHAR);
                 field.DataLength = 20;
                 table.Fields.Add(field);
             }

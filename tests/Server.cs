@@ -39,6 +39,14 @@ namespace DatabaseClient.Tests
             }
         }
 
+        protected static TableFieldInfo Field(string name, DBDataType type)
+        {
+            TableFieldInfo field = new TableFieldInfo();
+            field.FieldName = name;
+            field.DbDataType = type;
+            return field;
+        }
+
         /// <summary>The rows of a query, read through MySQLHelper.GetDataSet.</summary>
         protected DataRowCollection Rows(string sql)
         {
