@@ -108,8 +108,6 @@ namespace DatabaseClient
             sca.Add(list);
 
 
-            // This overload writes only the table name, so it resolves against the session's
-            // default database.
             sca.Add(FieldInfo,list);
 
             

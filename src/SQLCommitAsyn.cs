@@ -173,9 +173,8 @@ namespace DatabaseClient
         //非字串内容 需要“ ' ”
         public void Add(List<string> fields ,List<string> insertData)
         {
-            // The table is written without the database name, unlike the other list overload.
             StringBuilder strItem = new StringBuilder("Insert into ");
-            strItem.AppendFormat("{0} (", QuoteIdentifier(P_tableName));
+            strItem.AppendFormat("{0}.{1} (", QuoteIdentifier(P_DbName), QuoteIdentifier(P_tableName));
 
             foreach (var item in fields)
             {

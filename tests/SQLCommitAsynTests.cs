@@ -75,12 +75,13 @@ namespace DatabaseClient.Tests
             commit.isLogEnable = true;
             commit.Add(new List<string> { "it's", "中文" });
             commit.Add("Insert into `dbc_async`.`t` (`Col1`,`Col2`) Values('b','c');");
+            commit.Add(new List<string> { "Col2" }, new List<string> { "x" });
 
             commit.start();
 
-            WaitFor(() => Values().Length == 2);
-            Assert.Equal(new[] { "it's,中文", "b,c" }, Values());
-            WaitFor(() => WriteLog().Contains("插入成功   Count[2]"));
+            WaitFor(() => Values().Length == 3);
+            Assert.Equal(new[] { "it's,中文", "b,c", ",x" }, Values());
+            WaitFor(() => WriteLog().Contains("插入成功   Count[3]"));
         }
 
         [Fact]
@@ -88,8 +89,7 @@ namespace DatabaseClient.Tests
         {
             commit.isLogEnable = true;
             commit.Add(new List<string> { "中文", "a" });
-            // The table stands alone, and the connection has no default database.
-            commit.Add(new List<string> { "Col1" }, new List<string> { "b" });
+            commit.Add("Insert into `dbc_async`.`missing` (`Col1`) Values('b');");
 
             commit.start();
 
@@ -99,7 +99,7 @@ namespace DatabaseClient.Tests
             Assert.Empty(Values());
             string[] files = Directory.GetFiles(failData);
             Assert.Single(files);
-            Assert.Equal("START TRANSACTION;Insert into `dbc_async`.`t` (`Col1`,`Col2`) Values('中文','a');Insert into `t` (`Col1`) Values('b');COMMIT;",
+            Assert.Equal("START TRANSACTION;Insert into `dbc_async`.`t` (`Col1`,`Col2`) Values('中文','a');Insert into `dbc_async`.`missing` (`Col1`) Values('b');COMMIT;",
                 Read(files[0]));
         }
 
