@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Threading;
 using DatabaseClient.SqlClient;
 using DatabaseClient.DBHelper;
 
@@ -111,8 +112,9 @@ namespace DatabaseClient
             sca.Add(FieldInfo,list);
 
             
-            // stop aborts both threads at once. Statements still queued, and log lines waiting for
-            // the next 500 ms pass, are not written.
+            // stop aborts both threads at once, so the committer is first given time to send the
+            // queue and the logger a 500 ms pass to write its lines.
+            Thread.Sleep(1000);
             sca.stop();
             #endregion
 

@@ -130,16 +130,10 @@ namespace DatabaseClient.DBHelper
     /// <summary>
     /// 枚举成员的描述文本，由EnumHelper.GetDescription读取
     /// </summary>
-    internal class EnumDescriptionAttribute : Attribute
+    internal class EnumDescriptionAttribute : DescriptionAttribute
     {
-        /// <summary>
-        /// 描述文本
-        /// </summary>
-        public string Description;
-
-        public EnumDescriptionAttribute(string description)
+        public EnumDescriptionAttribute(string description) : base(description)
         {
-            Description = description;
         }
     }
 
@@ -167,8 +161,9 @@ namespace DatabaseClient.DBHelper
     {
     
         /// <summary>
-        /// Returns Description of the first EnumDescriptionAttribute on the member, or the member
-        /// name if there is none. The CREATE statements take SQL keywords from these texts.
+        /// Returns Description of the first DescriptionAttribute or EnumDescriptionAttribute on the
+        /// member, or the member name if there is none. The CREATE statements take SQL keywords
+        /// from these texts.
         /// </summary>
         public static string GetDescription(Enum value)
         {
@@ -181,7 +176,7 @@ namespace DatabaseClient.DBHelper
             // value must be a defined member. For an undefined numeric value ToString gives the
             // number, GetField returns null, and the next line throws NullReferenceException.
             FieldInfo fieldInfo = value.GetType().GetField(description);
-            EnumDescriptionAttribute[] attributes = (EnumDescriptionAttribute[])fieldInfo.GetCustomAttributes(typeof(EnumDescriptionAttribute), false);
+            DescriptionAttribute[] attributes = (DescriptionAttribute[])fieldInfo.GetCustomAttributes(typeof(DescriptionAttribute), false);
 
             if (attributes != null && attributes.Length > 0)
             {

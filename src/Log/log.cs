@@ -13,7 +13,7 @@ namespace Log
          //设定日志文件目录为应用程序所在目录
         public static string logPath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "\\";
         /// <summary>
-        /// Only logFile takes this lock. logRunFileAsyn and logFailData write without it.
+        /// Every writer here takes this lock, so two threads never open the same file at once.
         /// </summary>
         private static object o_lock = new object();
 
@@ -27,28 +27,31 @@ namespace Log
         {
             try
             {
-                DateTime time = DateTime.Now; //获取系统当前时间
-                // logPath is joined without a separator, so it must end in a backslash. For
-                // example "C:\MyLog\" + "Write" gives "C:\MyLog\Write\".
-                string logFile = logPath + FolderName + "\\";
+                lock (o_lock)
+                {
+                    DateTime time = DateTime.Now; //获取系统当前时间
+                    // logPath is joined without a separator, so it must end in a backslash. For
+                    // example "C:\MyLog\" + "Write" gives "C:\MyLog\Write\".
+                    string logFile = logPath + FolderName + "\\";
 
-                // The file name is the current day in yyyy-MM-dd form plus ".log", so each folder
-                // gets one file per day.
-                string strFile = logFile + System.DateTime.Now.ToString("yyyy-MM-dd") + ".log";
-                if (!Directory.Exists(logFile))
-                {
-                    Directory.CreateDirectory(logFile);
+                    // The file name is the current day in yyyy-MM-dd form plus ".log", so each folder
+                    // gets one file per day.
+                    string strFile = logFile + System.DateTime.Now.ToString("yyyy-MM-dd") + ".log";
+                    if (!Directory.Exists(logFile))
+                    {
+                        Directory.CreateDirectory(logFile);
+                    }
+                    StreamWriter sr = null;
+                    if (!File.Exists(strFile))
+                    {
+                        FileStream fs = File.Create(strFile);
+                        fs.Close();
+                    }
+                    sr = new StreamWriter(strFile, true, System.Text.Encoding.GetEncoding("gb2312"));
+                    sr.Write(log);
+                    sr.Close();
+                    sr.Dispose();
                 }
-                StreamWriter sr = null;
-                if (!File.Exists(strFile))
-                {
-                    FileStream fs = File.Create(strFile);
-                    fs.Close();
-                }
-                sr = new StreamWriter(strFile, true, System.Text.Encoding.GetEncoding("gb2312"));
-                sr.Write(log);
-                sr.Close();
-                sr.Dispose();
             }
             catch (Exception e)
             {
@@ -65,24 +68,27 @@ namespace Log
         {
             try
             {
-                DateTime time = DateTime.Now;
-                string backUpFile = logPath + FolderName + "\\";
+                lock (o_lock)
+                {
+                    DateTime time = DateTime.Now;
+                    string backUpFile = logPath + FolderName + "\\";
 
-                var strFile = backUpFile + fileName;
-                if (!Directory.Exists(backUpFile))
-                {
-                    Directory.CreateDirectory(backUpFile);
+                    var strFile = backUpFile + fileName;
+                    if (!Directory.Exists(backUpFile))
+                    {
+                        Directory.CreateDirectory(backUpFile);
+                    }
+                    StreamWriter sr = null;
+                    if (!File.Exists(strFile))
+                    {
+                        FileStream fs = File.Create(strFile);
+                        fs.Close();
+                    }
+                    sr = new StreamWriter(strFile, true, System.Text.Encoding.GetEncoding("gb2312"));
+                    sr.Write(info);
+                    sr.Close();
+                    sr.Dispose();
                 }
-                StreamWriter sr = null;
-                if (!File.Exists(strFile))
-                {
-                    FileStream fs = File.Create(strFile);
-                    fs.Close();
-                }
-                sr = new StreamWriter(strFile, true, System.Text.Encoding.GetEncoding("gb2312"));
-                sr.Write(info);
-                sr.Close();
-                sr.Dispose();
             }
             catch (Exception e)
             {

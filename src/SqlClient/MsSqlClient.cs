@@ -13,9 +13,9 @@ namespace DatabaseClient.SqlClient
         {
             try
             {
-                // Only Data Source varies with dbType. The database name and login are fixed in
-                // this string.
-                string connstg = string.Format("Data Source={0};Database=Test;User ID=sa;PWD=<password>", dbType);
+                // Data Source is dbType and the login is read from Common on every call, as in
+                // MySqlClient. The database name is fixed in this string.
+                string connstg = string.Format("Data Source={0};Database=Test;User ID={1};PWD={2}", dbType, Common.UserId, Common.Password);
 
                 SqlConnection conn = new SqlConnection(connstg);
                 return conn;
@@ -85,10 +85,10 @@ namespace DatabaseClient.SqlClient
 
                     SqlCommand cmd = new SqlCommand(sqltxt, conn);
                     // SqlCommand returns -1 for statements other than INSERT, UPDATE and DELETE.
-                    // For DDL a successful call and a failed one can therefore both yield -1.
+                    // A successful DDL gives 0 here, so that -1 stays for a failed call.
                     int res = cmd.ExecuteNonQuery();
                     cmd.Dispose();
-                    return res;
+                    return res < 0 ? 0 : res;
                 }
             }
             catch (Exception)
@@ -115,8 +115,7 @@ namespace DatabaseClient.SqlClient
         {
             try
             {
-                // An out parameter must be set on every path. Assigning it first means the -2
-                // return carries "OK".
+                // An out parameter must be set on every path.
                 msg = "OK";
 
                 using (SqlConnection conn = SQLConnect(dbType))
@@ -124,7 +123,10 @@ namespace DatabaseClient.SqlClient
                     if (conn != null)
                         conn.Open();
                     else
+                    {
+                        msg = "NOK 连接字符串错误";
                         return -2;
+                    }
 
                     // tableName is inserted verbatim. The command builder derives its INSERT,
                     // UPDATE and DELETE from this SELECT, and it needs a primary key or unique
