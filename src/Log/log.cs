@@ -29,7 +29,6 @@ namespace Log
             {
                 lock (o_lock)
                 {
-                    DateTime time = DateTime.Now; //获取系统当前时间
                     // logPath is joined without a separator, so it must end in a backslash. For
                     // example "C:\MyLog\" + "Write" gives "C:\MyLog\Write\".
                     string logFile = logPath + FolderName + "\\";
@@ -70,7 +69,6 @@ namespace Log
             {
                 lock (o_lock)
                 {
-                    DateTime time = DateTime.Now;
                     string backUpFile = logPath + FolderName + "\\";
 
                     var strFile = backUpFile + fileName;
@@ -108,7 +106,6 @@ namespace Log
             // are not interleaved in the same daily file.
             lock (o_lock)
             {
-                DateTime time = DateTime.Now; //获取系统当前时间
                 string logFile = logPath + FolderName + "\\";
 
                 string strFile = logFile + System.DateTime.Now.ToString("yyyy-MM-dd") + ".log";
