@@ -405,18 +405,15 @@ namespace DatabaseClient.DBHelper
                     // The index type description is the keyword written before the quoted index
                     // name.
                     string indexType = EnumHelper.GetDescription(item.DbIndexType);
-                    string indexName = item.IndexName;
-                    sqlStr.AppendFormat(" {0} {1}(", indexType, QuoteIdentifier(indexName));
+                    sqlStr.AppendFormat(" {0} {1}(", indexType, QuoteIdentifier(item.IndexName));
 
                     foreach (var indexField in item.IndexFields)
                     {
-                        string fieldName = indexField.FieldName;
-                        sqlStr.AppendFormat("{0}", QuoteIdentifier(fieldName));
+                        sqlStr.AppendFormat("{0}", QuoteIdentifier(indexField.FieldName));
                         //需要设置长度的情况,就增加长度限制
                         if (indexField.indexLength > 0)
                         {
-                            string length = indexField.indexLength.ToString();
-                            sqlStr.AppendFormat("({0})", length);
+                            sqlStr.AppendFormat("({0})", indexField.indexLength);
                         }
 
                         string indexOreder = EnumHelper.GetDescription(indexField.Order);
@@ -445,10 +442,8 @@ namespace DatabaseClient.DBHelper
 
             sqlStr.Append(";");
 
-            string _SQLString = sqlStr.ToString();
-
             // 创建表格操作
-            int res = DBClient.GetExecute(Common.DbType, _SQLString);
+            int res = DBClient.GetExecute(Common.DbType, sqlStr.ToString());
 
             // CREATE TABLE reports 0 affected rows, so only negative values count as failure.
             if (res >= 0)
