@@ -95,10 +95,6 @@ namespace DatabaseClient.SqlClient
             {
                 return -1;
             }
-            finally
-            {
-
-            }
         }
         #endregion
 

@@ -93,10 +93,6 @@ namespace DatabaseClient.SqlClient
             {
                 return -1;
             }
-            finally
-            {
-
-            }
         }
 
         #endregion
