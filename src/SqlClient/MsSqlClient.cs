@@ -32,7 +32,7 @@ namespace DatabaseClient.SqlClient
         /// <summary>
         /// 得指定查询语句的数据集
         /// </summary>
-        /// <param name="dbType">数据库类型</param>
+        /// <param name="dbType">数据库地址</param>
         /// <param name="sqltxt">查询语句</param>
         /// <param name="tableName">数据集中访问的表名</param>
         /// <returns>返回DataSet结果集</returns>
@@ -69,7 +69,7 @@ namespace DatabaseClient.SqlClient
         /// <summary>
         /// 执行非查询类SQL语句
         /// </summary>
-        /// <param name="dbType">什么类型的数据库</param>
+        /// <param name="dbType">数据库地址</param>
         /// <param name="sqltxt">需要执行的SQL语句</param>
         /// <returns>返回值 -2 参数错误 -1 执行出错</returns>
         public int GetExecute(string dbType, string sqltxt)
@@ -102,7 +102,7 @@ namespace DatabaseClient.SqlClient
         /// <summary>
         /// 数据集的保存到相应的数据表
         /// </summary>
-        /// <param name="dbType">数据库类型</param>
+        /// <param name="dbType">数据库地址</param>
         /// <param name="dsForUpdate">需要更新的数据集</param>
         /// <param name="tableName">表名称</param>
         /// <param name="msg">返回信息OK 或者 错误具体信息</param>
