@@ -327,15 +327,15 @@ namespace DatabaseClient
                 // under the lock.
                 if (ListCommitFail.Count > 0)
                 {
-                    List<string> _listCommitStr = new List<string>();
+                    List<string> _ListCommitFail = new List<string>();
                     lock (o_LockFailCommitLog)
                     {
-                        _listCommitStr.AddRange(ListCommitFail);
+                        _ListCommitFail.AddRange(ListCommitFail);
                         ListCommitFail.Clear();
                     }
 
                     int fileCount = 0;
-                    foreach (var item in _listCommitStr)
+                    foreach (var item in _ListCommitFail)
                     {
                         fileCount++;
                         // The name is a millisecond timestamp plus a counter that restarts each
