@@ -27,30 +27,7 @@ namespace Log
         {
             try
             {
-                lock (o_lock)
-                {
-                    // logPath is joined without a separator, so it must end in a backslash. For
-                    // example "C:\MyLog\" + "Write" gives "C:\MyLog\Write\".
-                    string logFile = logPath + FolderName + "\\";
-
-                    // The file name is the current day in yyyy-MM-dd form plus ".log", so each folder
-                    // gets one file per day.
-                    string strFile = logFile + System.DateTime.Now.ToString("yyyy-MM-dd") + ".log";
-                    if (!Directory.Exists(logFile))
-                    {
-                        Directory.CreateDirectory(logFile);
-                    }
-                    StreamWriter sr = null;
-                    if (!File.Exists(strFile))
-                    {
-                        FileStream fs = File.Create(strFile);
-                        fs.Close();
-                    }
-                    sr = new StreamWriter(strFile, true, System.Text.Encoding.GetEncoding("gb2312"));
-                    sr.Write(log);
-                    sr.Close();
-                    sr.Dispose();
-                }
+                logFile(FolderName, log);
             }
             catch (Exception e)
             {
@@ -106,8 +83,12 @@ namespace Log
             // are not interleaved in the same daily file.
             lock (o_lock)
             {
+                // logPath is joined without a separator, so it must end in a backslash. For
+                // example "C:\MyLog\" + "Write" gives "C:\MyLog\Write\".
                 string logFile = logPath + FolderName + "\\";
 
+                // The file name is the current day in yyyy-MM-dd form plus ".log", so each folder
+                // gets one file per day.
                 string strFile = logFile + System.DateTime.Now.ToString("yyyy-MM-dd") + ".log";
                 if (!Directory.Exists(logFile))
                 {
